@@ -32,7 +32,7 @@ public class DataTests
         Assert.Equal(new Color(0f, 0f, 1f, 1f), car2.nowpaint.paintcolor);
         Assert.Equal("unlockPaint", car2.nowpaint.unLockItem.Key);
         Assert.Equal(2, GDEDataExtensions.TryGetCustom<GDESceneData>("scene2").itemSkin);
-        Assert.Equal(50, global::Main.Sington().GetUserData().savemeCoinPrice);
+        Assert.Equal(50, Main.Sington().GetUserData().savemeCoinPrice);
     }
 
     [Fact]
@@ -63,14 +63,14 @@ public class DataTests
     [Fact]
     public void RecordsLoadTheFileThenTheSavedValuesAndSaveOnlyChanges()
     {
-        GDEUserData user = global::Main.Sington().GetUserData();
+        GDEUserData user = Main.Sington().GetUserData();
         Assert.Equal(1000, user.money);
         user.money = 1000;
         Assert.False(PlayerPrefs.HasKey("user_money"));
         user.money = 1500;
         user.nowScene = "scene2";
         Assert.Equal(1500, PlayerPrefs.GetInt("user_money"));
-        GDEUserData reloaded = global::Main.Sington().GetUserData();
+        GDEUserData reloaded = Main.Sington().GetUserData();
         Assert.Equal(1500, reloaded.money);
         Assert.Equal("scene2", reloaded.nowScene);
 
@@ -92,12 +92,12 @@ public class DataTests
     [Fact]
     public void ResetsBringBackTheFilesValuesSubRecordsIncluded()
     {
-        GDEUserData user = global::Main.Sington().GetUserData();
+        GDEUserData user = Main.Sington().GetUserData();
         user.money = 5;
         user.nowcar = "car2";
         user.Reset_money();
         Assert.Equal(1000, user.money);
-        Assert.Equal("car2", global::Main.Sington().GetUserData().nowcar);
+        Assert.Equal("car2", Main.Sington().GetUserData().nowcar);
         user.ResetAll();
         Assert.Equal("car1", user.nowcar);
         Assert.False(PlayerPrefs.HasKey("user_nowcar"));

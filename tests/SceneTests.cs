@@ -167,7 +167,7 @@ public class SceneTests
     [Fact]
     public void MapSkinShowsTheSkinOfTheUsersSceneAndCreatMapGroupsTheMaps()
     {
-        global::Main.Sington().GetUserData().nowScene = "scene2";
+        Main.Sington().GetUserData().nowScene = "scene2";
         MapSkin skin = Program.BuildMapSkin();
         EngineLoop.Step(0.1f);
         Transform shown = skin.transform.FindChild("RoadMap2(Clone)");
