@@ -1,5 +1,3 @@
-using System;
-using System.Collections.Generic;
 using DarkTonic.MasterAudio;
 using eeGames.Widget;
 using GameDataEditor;
