@@ -37,10 +37,10 @@ public class SpecialOfferTime : MonoBehaviour
         {
             PlayerPrefs.SetInt("fristStart_SpecialOffer", 1);
             PlayerPrefs.SetInt(SpecialOfferShowFlag, 0);
-            // First run only: the hidden wait ends waitTime from now. Times are seconds since the
-            // year's start, e.g. day 2 at 01:00 gives 2*86400+3600 = 176400.
-            PlayerPrefs.SetString(lastRemainTime, ((DateTime.Now.DayOfYear * 86400) + DateTime.Now.TimeOfDay.TotalSeconds + waitTime).ToString());
-            PlayerPrefs.SetString(futureTime_30min, ((DateTime.Now.DayOfYear * 86400) + DateTime.Now.TimeOfDay.TotalSeconds + showTime).ToString());
+            // First run only: the hidden wait ends waitTime from now. Times are seconds since
+            // 0001-01-01 on the local clock, so a wait that runs into the new year keeps counting.
+            PlayerPrefs.SetString(lastRemainTime, ((DateTime.Now - DateTime.MinValue).TotalSeconds + waitTime).ToString());
+            PlayerPrefs.SetString(futureTime_30min, ((DateTime.Now - DateTime.MinValue).TotalSeconds + showTime).ToString());
           
         }
         _lastRemainTime = Double.Parse(PlayerPrefs.GetString(lastRemainTime));
@@ -53,7 +53,7 @@ public class SpecialOfferTime : MonoBehaviour
             if (CanUpdateTime())
             {
                 hideSpecialOffer();
-                float remain = (float)(_lastRemainTime - ((DateTime.Now.DayOfYear * 86400) + DateTime.Now.TimeOfDay.TotalSeconds));
+                float remain = (float)(_lastRemainTime - ((DateTime.Now - DateTime.MinValue).TotalSeconds));
                 if (remainShowTime != null)
                 {
                     SetTime(remainShowTime, remain);
@@ -63,9 +63,9 @@ public class SpecialOfferTime : MonoBehaviour
                     PlayerPrefs.SetInt(SpecialOfferShowFlag, 1);
                     // The show window runs before the next wait, so the next deadline is showTime
                     // + waitTime away, which is 5400 s with the defaults.
-                    PlayerPrefs.SetString(lastRemainTime, ((DateTime.Now.DayOfYear * 86400) + DateTime.Now.TimeOfDay.TotalSeconds + showTime + waitTime).ToString());
+                    PlayerPrefs.SetString(lastRemainTime, ((DateTime.Now - DateTime.MinValue).TotalSeconds + showTime + waitTime).ToString());
                     _lastRemainTime = Double.Parse(PlayerPrefs.GetString(lastRemainTime));
-                    PlayerPrefs.SetString(futureTime_30min, ((DateTime.Now.DayOfYear * 86400) + DateTime.Now.TimeOfDay.TotalSeconds + showTime).ToString());
+                    PlayerPrefs.SetString(futureTime_30min, ((DateTime.Now - DateTime.MinValue).TotalSeconds + showTime).ToString());
                   
                 }
 
@@ -73,7 +73,7 @@ public class SpecialOfferTime : MonoBehaviour
             else
             {
                 showSpecialOffer();
-                float remain_30min = (float)(Double.Parse(PlayerPrefs.GetString(futureTime_30min)) - ((DateTime.Now.DayOfYear * 86400) + DateTime.Now.TimeOfDay.TotalSeconds));
+                float remain_30min = (float)(Double.Parse(PlayerPrefs.GetString(futureTime_30min)) - ((DateTime.Now - DateTime.MinValue).TotalSeconds));
            
                 SetTime(remainTime, remain_30min);
                 SetTime(remainTime2, remain_30min);

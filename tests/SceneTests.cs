@@ -265,6 +265,13 @@ public class SceneTests
         Assert.True(UITween.IsShown(offer.panelTweenName));
         offer.OnClose();
         Assert.False(UITween.IsShown(offer.panelTweenName));
+
+        // A wait that ended late last December is over in the new year.
+        EngineLoop.NewScene();
+        PlayerPrefs.SetString("lastRemainTime", (new System.DateTime(System.DateTime.Now.Year - 1, 12, 31, 23, 30, 0) - System.DateTime.MinValue).TotalSeconds.ToString());
+        offer = Program.BuildSpecialOffer();
+        EngineLoop.Step(0.1f);
+        Assert.Equal(Vector3.one, offer.transform.localScale);
     }
 
     [Fact]
@@ -273,7 +280,9 @@ public class SceneTests
         SpecialOfferTime offer = Program.BuildSpecialOffer();
         offer.waitTime = 0f;
         offer.showTime = 3725f;
-        EngineLoop.Step(0.04f);
+        EngineLoop.Step(0.02f);
+        System.Threading.Thread.Sleep(20);
+        EngineLoop.Step(0.02f);
         Assert.Equal(Vector3.one, offer.transform.localScale);
         Assert.Equal("01:02:04", offer.remainTime.text);
         Assert.Equal("01:02:04", offer.remainTime2.text);
