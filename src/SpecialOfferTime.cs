@@ -112,7 +112,7 @@ public class SpecialOfferTime : MonoBehaviour
     {
         if (gameObject.transform.localScale != Vector3.one)
         {
-            gameObject.transform.localScale = Vector3.one; ;
+            gameObject.transform.localScale = Vector3.one;
         }
     }
     public void hideSpecialOffer()
