@@ -140,11 +140,6 @@ public static class Program
         return panel;
     }
 
-    private static void Print(int job, string text)
-    {
-        Console.WriteLine("[" + job + "] " + text);
-    }
-
     public static void Main()
     {
         Collider wheel;
@@ -153,103 +148,103 @@ public static class Program
         EngineLoop.Step(0.1f);
         bridge.gameObject.SendMessage("OnTriggerEnter", wheel);
         EngineLoop.Step(1f);
-        Print(1, "bridge touched: rock shaking at " + rock.transform.position);
+        Console.WriteLine("bridge touched: rock shaking at " + rock.transform.position);
         EngineLoop.Step(bridge.breakTime);
-        Print(1, "bridge broke: trigger " + bridge.GetComponent<Collider>().isTrigger + ", tag " + bridge.gameObject.tag + ", rock kinematic " + rock.isKinematic + ", velocity " + rock.velocity);
+        Console.WriteLine("bridge broke: trigger " + bridge.GetComponent<Collider>().isTrigger + ", tag " + bridge.gameObject.tag + ", rock kinematic " + rock.isKinematic + ", velocity " + rock.velocity);
         EngineLoop.Step(3f);
-        Print(1, "bridge active " + bridge.gameObject.activeSelf + "; sounds " + string.Join(", ", MasterAudio.played));
+        Console.WriteLine("bridge active " + bridge.gameObject.activeSelf + "; sounds " + string.Join(", ", MasterAudio.played));
 
         HitedBox crate = BuildCrate();
         Rigidbody crateBody = crate.GetComponent<Rigidbody>();
         EngineLoop.Step(0.1f);
-        Print(2, "crate '" + crate.name + "' asleep " + crateBody.IsSleeping());
+        Console.WriteLine("crate '" + crate.name + "' asleep " + crateBody.IsSleeping());
         crate.gameObject.SendMessage("OnBecameVisible");
-        Print(2, "crate seen, asleep " + crateBody.IsSleeping());
+        Console.WriteLine("crate seen, asleep " + crateBody.IsSleeping());
         crate.gameObject.SendMessage("OnCollisionEnter", new Collision(wheel.transform.root.gameObject));
-        Print(2, "crate hit: velocity " + crateBody.velocity + ", sound " + MasterAudio.played[MasterAudio.played.Count - 1]);
+        Console.WriteLine("crate hit: velocity " + crateBody.velocity + ", sound " + MasterAudio.played[MasterAudio.played.Count - 1]);
         EngineLoop.Step(5.1f);
-        Print(2, "crate destroyed " + (crate == null));
+        Console.WriteLine("crate destroyed " + (crate == null));
 
         SetMassCenter carBody = BuildCarBody();
         Rigidbody carRigidbody = carBody.GetComponent<Rigidbody>();
         EngineLoop.Step(0.1f);
-        Print(3, "centre of mass " + carRigidbody.centerOfMass + ", asleep " + carRigidbody.IsSleeping() + ", velocity " + carRigidbody.velocity);
+        Console.WriteLine("centre of mass " + carRigidbody.centerOfMass + ", asleep " + carRigidbody.IsSleeping() + ", velocity " + carRigidbody.velocity);
         carRigidbody.WakeUp();
         EngineLoop.Step(0.1f);
-        Print(3, "awake: velocity " + carRigidbody.velocity);
+        Console.WriteLine("awake: velocity " + carRigidbody.velocity);
 
         GameObject busStop;
         Map tile = BuildRoadTile(out busStop);
-        Print(4, "bus stop moved to the top level " + (busStop.transform.parent == null));
+        Console.WriteLine("bus stop moved to the top level " + (busStop.transform.parent == null));
         tile.gameObject.SendMessage("GetSaveMeCheckPoint");
         tile.ChooseRotateRandom(new Vector2(0f, 1f));
-        Print(4, "check point " + tile.savemeCheckPoint.name + "; entry (0, 1): rotation " + tile.transform.eulerAngles + ", exit " + tile.outMapVec);
+        Console.WriteLine("check point " + tile.savemeCheckPoint.name + "; entry (0, 1): rotation " + tile.transform.eulerAngles + ", exit " + tile.outMapVec);
         tile.is90 = true;
         tile.ChooseRotateRandom(new Vector2(1f, 0f));
-        Print(4, "90 tile, entry (1, 0): rotation " + tile.transform.eulerAngles + ", exit " + tile.outMapVec);
+        Console.WriteLine("90 tile, entry (1, 0): rotation " + tile.transform.eulerAngles + ", exit " + tile.outMapVec);
         tile.DestoryBusStop();
-        Print(4, "bus stop removed " + (busStop == null));
+        Console.WriteLine("bus stop removed " + (busStop == null));
 
         MapSkin skin = BuildMapSkin();
         EngineLoop.Step(0.1f);
-        Print(5, "skin " + skin.transform.FindChild("RoadMap1(Clone)").name + " at " + skin.transform.FindChild("RoadMap1(Clone)").position);
+        Console.WriteLine("skin " + skin.transform.FindChild("RoadMap1(Clone)").name + " at " + skin.transform.FindChild("RoadMap1(Clone)").position);
         skin.gameObject.SendMessage("SetMapName");
-        Print(5, "CreatMap: " + skin.maps[0].name + " under " + skin.maps[0].transform.parent.name + ", " + skin.maps[1].name + " under " + skin.maps[1].transform.parent.name);
+        Console.WriteLine("CreatMap: " + skin.maps[0].name + " under " + skin.maps[0].transform.parent.name + ", " + skin.maps[1].name + " under " + skin.maps[1].transform.parent.name);
 
         PropertyDisplayer speed = BuildStatBars("Speed");
         PropertyDisplayer handling = BuildStatBars("Handling");
         speed.Fill(50f, 100f, 150f);
-        Print(6, "speed bars " + speed.current.fillImage.fillAmount + ", " + speed.target.fillImage.fillAmount + ", " + speed.max.fillImage.fillAmount);
+        Console.WriteLine("speed bars " + speed.current.fillImage.fillAmount + ", " + speed.target.fillImage.fillAmount + ", " + speed.max.fillImage.fillAmount);
         PropertyDisplayer.Fill(new[] { speed, handling }, 20f);
         PropertyDisplayer.Fill(null, 20f);
-        Print(6, "both current bars " + speed.current.fillImage.fillAmount + ", " + handling.current.fillImage.fillAmount);
+        Console.WriteLine("both current bars " + speed.current.fillImage.fillAmount + ", " + handling.current.fillImage.fillAmount);
 
         GDECarData car2 = GDEDataExtensions.TryGetCustom<GDECarData>("car2");
         RealMoneyBuyButton button = BuildBuyButton(car2);
         button.OnRealMoneyBuy();
-        Print(7, "button '" + button.adStateAvailableText.text + "' for " + button.key + ": car unlocked " + car2.isunlcok + ", banner ads off " + ZallalinSDK.Instance().bannerAdsOff);
+        Console.WriteLine("button '" + button.adStateAvailableText.text + "' for " + button.key + ": car unlocked " + car2.isunlcok + ", banner ads off " + ZallalinSDK.Instance().bannerAdsOff);
 
         Sprite road = new Sprite { name = "road" }, grass = new Sprite { name = "grass" }, sky = new Sprite { name = "sky" };
         SelectorImageCondition condition = BuildSelector(road, grass, sky, road);
         condition.gameObject.SendMessage("Reset");
         condition.targetSelector.Select();
-        Print(8, "selected " + condition.targetSelector.targetTypeName + ": " + string.Join(", ", condition.targetSelector.results));
+        Console.WriteLine("selected " + condition.targetSelector.targetTypeName + ": " + string.Join(", ", condition.targetSelector.results));
         condition.exceptSprites.Add(grass);
         condition.expectSprites.Add(road);
         UnityEngine.Object.Destroy(condition.targetSelector.results[0]);
         condition.gameObject.SendMessage("CullResult");
-        Print(8, "culled: " + string.Join(", ", condition.targetSelector.results));
+        Console.WriteLine("culled: " + string.Join(", ", condition.targetSelector.results));
 
         SpecialOfferTime offer = BuildSpecialOffer();
         offer.waitTime = 1.5f;
         offer.showTime = 3725f;
         EngineLoop.Step(0.1f);
-        Print(9, "offer hidden (scale " + offer.transform.localScale + "), shows in " + offer.remainShowTime.text);
+        Console.WriteLine("offer hidden (scale " + offer.transform.localScale + "), shows in " + offer.remainShowTime.text);
         Thread.Sleep(1600);
         EngineLoop.Step(0.1f);
         offer.OnShow();
-        Print(9, "offer shown (scale " + offer.transform.localScale + ", panel " + UITween.IsShown(offer.panelTweenName) + "), ends in " + offer.remainTime.text);
+        Console.WriteLine("offer shown (scale " + offer.transform.localScale + ", panel " + UITween.IsShown(offer.panelTweenName) + "), ends in " + offer.remainTime.text);
         offer.OnClose();
 
         UnlockTypePanel panel = BuildUnlockPanel();
         panel.SetUnlockData(car2);
-        Print(10, "car2 (" + car2.unLockItem.unlockType.Key + "): coin " + panel.coinUnlockRoot.activeSelf + " " + panel.coinPriceText.text + ", watch " + panel.watchUnlockRoot.activeSelf + ", dollar " + panel.dollarUnlockRoot.activeSelf + ", masks " + panel.unlockTypeMaskRoot.activeSelf + ", icon " + UnlockTypePanel.GetIconPath(car2));
+        Console.WriteLine("car2 (" + car2.unLockItem.unlockType.Key + "): coin " + panel.coinUnlockRoot.activeSelf + " " + panel.coinPriceText.text + ", watch " + panel.watchUnlockRoot.activeSelf + ", dollar " + panel.dollarUnlockRoot.activeSelf + ", masks " + panel.unlockTypeMaskRoot.activeSelf + ", icon " + UnlockTypePanel.GetIconPath(car2));
         GDECarData car1 = GDEDataExtensions.TryGetCustom<GDECarData>("car1");
         panel.SetUnlockData(car1);
-        Print(10, "car1 (" + car1.unLockItem.unlockType.Key + ", unlocked): dollar " + panel.dollarUnlockRoot.activeSelf + " " + panel.dollarPrice.text + ", masks " + panel.unlockTypeMaskRoot.activeSelf);
+        Console.WriteLine("car1 (" + car1.unLockItem.unlockType.Key + ", unlocked): dollar " + panel.dollarUnlockRoot.activeSelf + " " + panel.dollarPrice.text + ", masks " + panel.unlockTypeMaskRoot.activeSelf);
 
-        Print(11, "cars " + string.Join(", ", GDEDataExtensions.GetKeysList(GDEDataExtensions.GetDataList<GDECarData>())) + "; items " + string.Join(", ", GDEDataExtensions.GetKeysList<GDEItemData>()));
-        Print(11, "car2 at " + GDEDataExtensions.GetElementIndex(GDEDataExtensions.GetDataList<GDECarData>(), "car2") + "; an empty key at " + GDEDataExtensions.GetElementIndex(GDEDataExtensions.GetDataList<GDECarData>(), "") + "; 'noSuchCar' gives " + (GDEDataExtensions.TryGetCustom<GDECarData>("noSuchCar") == null ? "null" : "a record"));
+        Console.WriteLine("cars " + string.Join(", ", GDEDataExtensions.GetKeysList(GDEDataExtensions.GetDataList<GDECarData>())) + "; items " + string.Join(", ", GDEDataExtensions.GetKeysList<GDEItemData>()));
+        Console.WriteLine("car2 at " + GDEDataExtensions.GetElementIndex(GDEDataExtensions.GetDataList<GDECarData>(), "car2") + "; an empty key at " + GDEDataExtensions.GetElementIndex(GDEDataExtensions.GetDataList<GDECarData>(), "") + "; 'noSuchCar' gives " + (GDEDataExtensions.TryGetCustom<GDECarData>("noSuchCar") == null ? "null" : "a record"));
 
         GDEUserData user = global::Main.Sington().GetUserData();
         user.money += 250;
-        Print(12, "money saved " + PlayerPrefs.GetInt("user_money") + ", reloaded " + global::Main.Sington().GetUserData().money);
+        Console.WriteLine("money saved " + PlayerPrefs.GetInt("user_money") + ", reloaded " + global::Main.Sington().GetUserData().money);
         user.Reset_money();
         car1.paint_list.RemoveAt(1);
         car1.Set_paint_list();
         car1.nowpaint.isunlcok = false;
-        Print(12, "money reset " + user.money + "; car1 paints saved " + GDEDataExtensions.TryGetCustom<GDECarData>("car1").paint_list.Count + ", red paint unlocked " + car1.nowpaint.isunlcok);
+        Console.WriteLine("money reset " + user.money + "; car1 paints saved " + GDEDataExtensions.TryGetCustom<GDECarData>("car1").paint_list.Count + ", red paint unlocked " + car1.nowpaint.isunlcok);
         car1.ResetAll();
-        Print(12, "car1 reset: paints " + car1.paint_list.Count + ", red paint unlocked " + car1.nowpaint.isunlcok);
+        Console.WriteLine("car1 reset: paints " + car1.paint_list.Count + ", red paint unlocked " + car1.nowpaint.isunlcok);
     }
 }
